@@ -114,14 +114,15 @@ public class Tests {
 		Assert.Equal (count, VideoAds.advCount);
 		Assert.Equal ("", log.ToString ());
 
-		VideoAds.Play (0);
-		VideoAds.Play (0);
-		VideoAds.Play (0);
-		Assert.Equal (count + 3, VideoAds.advCount);
+		for (int i = 0; i < 4; i++) {
+			VideoAds.Play (0);
+		}
+		Assert.Equal (count + 4, VideoAds.advCount);
 		string[] shown = log.ToString ().Trim ().Split ('\n');
 		Assert.StartsWith ("Unity Ads", shown [0]);
 		Assert.StartsWith ("AdMob", shown [1]);
 		Assert.StartsWith ("Unity Ads", shown [2]);
+		Assert.StartsWith ("AdMob", shown [3]);
 	}
 
 	[Fact]
