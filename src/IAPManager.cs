@@ -40,7 +40,7 @@ public class IAPManager: IStoreListener {
 			item.AddTo (builder);
 		}
 		
-		UnityPurchasing.Initialize ((IStoreListener)this, builder);
+		UnityPurchasing.Initialize (this, builder);
 	}
 	
 	StoreItem StoreItemWithId(string id) {
